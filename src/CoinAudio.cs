@@ -1,0 +1,26 @@
+using UnityEngine;
+/// <summary>
+/// Plays this object's AudioSource on each 2D collision while the saved sound setting is "on".
+/// </summary>
+public class CoinAudio : MonoBehaviour
+{
+	AudioSource audios;
+	// Use this for initialization
+	void Start ()
+	{
+		audios = GetComponent<AudioSource>();
+	}
+
+	// Update is called once per frame
+	void Update ()
+	{
+
+	}
+	void OnCollisionEnter2D(Collision2D coll)
+	{
+		if(PlayerPrefs.GetString("sound")=="on")
+		{
+			audios.Play ();
+		}
+	}
+}
