@@ -53,5 +53,6 @@ public class InsufficientCoinInShop : MonoBehaviour {
 	}
 	public void ShowVideoGetCoin()
 	{
+		UnityAds20._UnityAdInstance.ShowRewardedAd();
 	}
 }

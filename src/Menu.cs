@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.Advertisements;
-using UnityEngine.SocialPlatforms.GameCenter;
-using Facebook.Unity.MiniJSON;
 using UnityEngine.SceneManagement;
 
 /// <summary>
