@@ -56,7 +56,7 @@ public abstract class UITweener : MonoBehaviour
 		}
 		if (time < startTime) return;
 		factor += (duration > 0f ? 1f / duration : 1000f) * direction * delta;
-		if (factor >= 1f || factor <= 0f)
+		if (direction > 0 ? factor >= 1f : factor <= 0f)
 		{
 			factor = Mathf.Clamp01(factor);
 			Sample(factor);
