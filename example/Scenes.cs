@@ -486,7 +486,7 @@ public static class Scenes
 
 	public static readonly string[] FigureParts = { "head", "neck", "chest", "body", "hip", "left_arm", "left_finger", "right_arm", "right_finger", "left_leg_up", "left_leg_down", "right_leg_up", "right_leg_down" };
 
-	/// <summary>A stick figure: the root (tag, health, release), thirteen kinematic parts that score hits, a health bar.</summary>
+	/// <summary>A stick figure: the root (tag, health, release), thirteen kinematic parts, a health bar.</summary>
 	public static GameObject Figure(GameObject root, string tag, int maxBullet)
 	{
 		root.tag = tag;
@@ -502,8 +502,10 @@ public static class Scenes
 			part.AddComponent<BoxCollider2D>();
 			if (name == "body") part.AddComponent<AudioSource>();
 			if (tag == "Normal_StickMan") Tween<TweenColor>(part).to = Color.red;
-			part.AddComponent<DetactCollisionStickman>().blood = blood;
+			// The limbs that StickMan names carry it; the other parts score with DetactCollisionStickman,
+			// so each hit counts once on the figure's health.
 			if (name.EndsWith("_finger") || name.EndsWith("_leg_down")) part.AddComponent<StickMan>().blood = blood;
+			else part.AddComponent<DetactCollisionStickman>().blood = blood;
 		}
 		GameObject bar = Obj("health_bar", root.transform.Find("body").gameObject);
 		bar.AddComponent<RectTransform>();
