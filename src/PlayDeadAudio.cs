@@ -32,5 +32,13 @@ public class PlayDeadAudio : MonoBehaviour
 				_drumBlastAudio.Play ();
 			}
 		}
+
+		// EndlessBoxBlast raises this flag for a box; it plays the box sound.
+		if (EndlessBoxBlast._boxBlastAudio1 == true) {
+			EndlessBoxBlast._boxBlastAudio1 = false;
+			if(!_boxBlastAudio.isPlaying && PlayerPrefs.GetString("sound")=="on"){
+				_boxBlastAudio.Play ();
+			}
+		}
 	}
 }

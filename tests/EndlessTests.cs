@@ -57,8 +57,13 @@ public class EndlessTests
 		UnityPlayer.Frame();
 		Assert.Null(GameObject.FindWithTag("end_huddles"));
 
-		Play.Until(() => firstFigure == null);
-		Assert.True(Play.Car.transform.position.x > 30);
+		StickManGenerator men = Host.Script<StickManGenerator>("stickmanGenerate");
+		Play.Until(() => men._path1GeneratedMan.Count == 1 && men._path1GeneratedMan[0] != firstFigure);
+		GameObject next = men._path1GeneratedMan[0];
+		float at = next.transform.position.x;
+		Assert.Equal(Play.Car.transform.position.x + 20, at, 0);
+		Play.Until(() => next == null);
+		Assert.True(Play.Car.transform.position.x > at + 10);
 		Host.NoErrors();
 	}
 
@@ -127,7 +132,7 @@ public class EndlessTests
 		UnityPlayer.Collide2D(Play.Bullet(), box);
 		UnityPlayer.Frame();
 		Assert.True(drum == null && box == null);
-		Assert.True(EndlessBoxBlast._boxBlastAudio1);
+		Assert.True(Find("box_blast").GetComponent<AudioSource>().isPlaying);
 		Assert.True(Find("drum_blast").GetComponent<AudioSource>().isPlaying);
 		Assert.NotNull(Find("drum_blast_particle2(Clone)"));
 	}

@@ -61,7 +61,7 @@ public class OtherTests
 		bar.AddComponent<HealthBarPositionSet>();
 		UnityPlayer.Frame();
 		body.transform.position = new Vector3(8, 2, 0);
-		body.transform.rotation = Quaternion.Euler(0, 0, 40);
+		body.transform.rotation = Quaternion.Euler(new Vector3(0, 0, 40));
 		UnityPlayer.Frame();
 		Assert.Equal(new Vector3(8, 2 + above, 0), bar.transform.position);
 		Assert.Equal(0f, bar.transform.rotation.eulerAngles.z, 3);

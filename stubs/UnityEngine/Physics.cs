@@ -46,8 +46,6 @@ namespace UnityEngine
 		}
 	}
 	public class BoxCollider2D : Collider2D { }
-	public class CircleCollider2D : Collider2D { }
-	public class PolygonCollider2D : Collider2D { }
 
 	public class Collider : Behaviour
 	{
@@ -65,16 +63,11 @@ namespace UnityEngine
 		internal Collision2D(GameObject other) { gameObject = other; }
 		public GameObject gameObject { get; private set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public Collider2D collider { get { return gameObject.GetComponent<Collider2D>(); } }
-		public Rigidbody2D rigidbody { get { return gameObject.GetComponent<Rigidbody2D>(); } }
 	}
 
 	public class Collision
 	{
-		internal Collision(GameObject other) { gameObject = other; }
 		public GameObject gameObject { get; private set; }
-		public Transform transform { get { return gameObject.transform; } }
-		public Collider collider { get { return gameObject.GetComponent<Collider>(); } }
 	}
 
 	public struct RaycastHit
@@ -82,7 +75,6 @@ namespace UnityEngine
 		public Collider collider { get; internal set; }
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 		public float distance { get; internal set; }
-		public Vector3 point { get; internal set; }
 	}
 
 	public struct RaycastHit2D
@@ -104,7 +96,7 @@ namespace UnityEngine
 				if (Enter(ray, c.bounds, out d) && d <= maxDistance && d < best)
 				{
 					best = d;
-					hit = new RaycastHit { collider = c, distance = d, point = ray.origin + ray.direction * d };
+					hit = new RaycastHit { collider = c, distance = d };
 				}
 			}
 			return hit.collider != null;
