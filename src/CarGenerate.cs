@@ -8,7 +8,6 @@ using System.Collections.Generic;
 public class CarGenerate : MonoBehaviour {
 
 	public List<GameObject> Car_Type;
-	public GameObject using_car;
 	public int car_no;
 	public static bool isTouchEnable;
 
@@ -19,6 +18,6 @@ public class CarGenerate : MonoBehaviour {
 			car_no = 1;
 		}
 		isTouchEnable = true;
-		using_car = Instantiate (Car_Type [car_no - 1], transform.position, Quaternion.identity) as GameObject;
+		Instantiate (Car_Type [car_no - 1], transform.position, Quaternion.identity);
 	}
 }

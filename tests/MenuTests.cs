@@ -109,9 +109,12 @@ public class MenuTests
 	public void WhereIMShowsTheLeaderboards()
 	{
 		Scenes.Launch();
-		Social.ReportScore(120, "LEADERBOARD_ID_PLACEHOLDER", null);
+		Menu().MenuExit();
 		Menu().WhereIM();
-		Assert.True(Host.Logged("LEADERBOARD_ID_PLACEHOLDER: 120"));
+		Assert.False(Host.Logged("Leaderboards"));
+		Menu().No();
+		Menu().WhereIM();
+		Assert.True(Host.Logged("Leaderboards: none"));
 	}
 
 	[Fact]
