@@ -375,6 +375,11 @@ public static class Scenes
 		Tween<TweenScale>(gauge).to = new Vector3(1.2f, 1.2f, 1.2f);
 		Obj("fuel_fill", gauge).AddComponent<UISprite>();
 		Obj("Booster_fill", ui).AddComponent<UISprite>().fillAmount = 0;
+		CarHealthBar(ui);
+	}
+
+	static void CarHealthBar(GameObject ui)
+	{
 		GameObject bar = Obj("car_health", ui, "carhealthbar");
 		bar.AddComponent<Image>();
 		bar.AddComponent<CarReduceHealthBar>();
@@ -531,9 +536,7 @@ public static class Scenes
 		Obj("niddle", ui, "niddle_rotation");
 		Board("respawn", ui, "respawn");
 		Tween<TweenAlpha>(Obj("blacky", ui, "blacky")).from = 0;
-		GameObject bar = Obj("car_health", ui, "carhealthbar");
-		bar.AddComponent<Image>();
-		bar.AddComponent<CarReduceHealthBar>();
+		CarHealthBar(ui);
 
 		CarGenerate cars = Obj("carGenerate").AddComponent<CarGenerate>();
 		cars.Car_Type = Enumerable.Range(1, 4).Select(n => Car("car" + n, true)).ToList();

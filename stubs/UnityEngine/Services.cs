@@ -71,7 +71,7 @@ namespace UnityEngine
 		public float fieldOfView = 60f;
 		public static Camera main
 		{
-			get { return UnityPlayer.Live<Camera>().FirstOrDefault(c => c.enabled && c.gameObject.tag == "MainCamera"); }
+			get { return UnityPlayer.Live<Camera>().FirstOrDefault(c => c.gameObject.tag == "MainCamera"); }
 		}
 		float UnitsPerPixel { get { return 2f * orthographicSize / Screen.height; } }
 		public Vector3 ScreenToWorldPoint(Vector3 p)
