@@ -187,6 +187,7 @@ public static class Scenes
 		TweenPosition slide = Tween<TweenPosition>(mode._movingHelp);
 		slide.from = new Vector3(6000, 0, 0);
 		slide.to = Vector3.zero;
+		slide.onFinished.Add(new EventDelegate(mode.ChangeTweenValue));
 	}
 
 	static void BuildLevelPage(int levels, int perPage, float firstDot)

@@ -60,19 +60,27 @@ public class SelectionTests
 		UnityPlayer.Frame();
 		Assert.Equal("Selection_page", Host.Scene);
 
-		Mode().ChangeTweenValue();
-		UnityPlayer.Run(2.5f);
-		Assert.Equal(-3000f, slides.transform.localPosition.x, 0);
+		UnityPlayer.Run(2.4f);
+		Assert.InRange(slides.transform.localPosition.x, -3500f, -2500f);
 		Mode().SkipHelp();
 		Assert.True(Mode()._helpFinshed);
 		Assert.Null(GameObject.Find("skip"));
 		Assert.Equal(6000f, slides.transform.localPosition.x);
 
 		Mode().ShowHelp();
-		for (int slide = 1; slide < 7; slide++) Mode().ChangeTweenValue();
-		Assert.False(Mode()._helpFinshed);
-		Mode().ChangeTweenValue();
+		UnityPlayer.Run(1.1f);
+		for (int slide = 1; slide < 6; slide++)
+		{
+			UnityPlayer.Run(3f);
+			Assert.Equal(-6000f * slide, slides.transform.localPosition.x, 0);
+			Assert.False(Mode()._helpFinshed);
+		}
+		UnityPlayer.Run(3f);
 		Assert.True(Mode()._helpFinshed);
+		Assert.Null(GameObject.Find("skip"));
 		Assert.Equal(6000f, slides.transform.localPosition.x);
+		Mode().Levels();
+		UnityPlayer.Frame();
+		Assert.Equal("Level_page", Host.Scene);
 	}
 }

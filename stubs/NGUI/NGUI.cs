@@ -1,7 +1,9 @@
 // Replacement for the NGUI kit: the widgets (UILabel, UISprite, UIButton, UIPanel) and tweens
 // (TweenPosition, TweenScale, TweenRotation, TweenAlpha, TweenColor) with the members the game's
 // scripts use. A tween plays while enabled: after its delay it moves its value from `from` to `to`
-// (or back) over `duration` seconds of real time, as NGUI ignores the time scale, and stops at the end.
+// (or back) over `duration` seconds of real time, as NGUI ignores the time scale, and stops at the end,
+// where it calls what the scene wired to its onFinished.
+using System.Collections.Generic;
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
@@ -31,11 +33,20 @@ public class UIButton : MonoBehaviour
 
 public class UIPanel : MonoBehaviour { }
 
+public class EventDelegate
+{
+	public delegate void Callback();
+	readonly Callback callback;
+	public EventDelegate(Callback call) { callback = call; }
+	public void Execute() { callback(); }
+}
+
 public abstract class UITweener : MonoBehaviour
 {
 	public float delay = 0f;
 	public float duration = 1f;
 	public bool ignoreTimeScale = true;
+	public List<EventDelegate> onFinished = new List<EventDelegate>();
 	float factor;
 	float direction = 1f;
 	bool started;
@@ -61,6 +72,7 @@ public abstract class UITweener : MonoBehaviour
 			factor = Mathf.Clamp01(factor);
 			Sample(factor);
 			enabled = false;
+			foreach (EventDelegate finished in onFinished.ToArray()) finished.Execute();
 			return;
 		}
 		Sample(factor);
