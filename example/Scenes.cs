@@ -243,7 +243,7 @@ public static class Scenes
 	}
 
 	/// <summary>The not-enough-coins store panel of the 3D shops, with InsufficientCoinInShop.</summary>
-	static GameObject Store()
+	static GameObject Store(TextMesh coins)
 	{
 		GameObject store = Obj("digital_store", null, null, 0, -20);
 		TweenPosition slide = Tween<TweenPosition>(store);
@@ -254,6 +254,7 @@ public static class Scenes
 		InsufficientCoinInShop panel = notice.AddComponent<InsufficientCoinInShop>();
 		panel._insufficientCoin = store;
 		panel._totalCoins = Label("store_coins", notice);
+		panel._totalCoinsInShop = coins;
 		return store;
 	}
 
@@ -282,7 +283,6 @@ public static class Scenes
 		MainCamera();
 		CarShop shop = Obj("Shop").AddComponent<CarShop>();
 		GameObject root = shop.gameObject;
-		shop._digitalStore = Store();
 		shop._selectFury = Button3D("select_fury", root, -6, -2, false);
 		shop._selectedFury = Obj("selected_fury", root, null, -6, -3);
 		shop._costBoxHammer = Obj("cost_hammer", root, null, -2, -3);
@@ -303,6 +303,7 @@ public static class Scenes
 		shop._availableBooster = Text("boosters", root);
 		shop._availableFuel = Text("fuel_units", root);
 		shop._availableTotalCoins = Text("coins", root);
+		shop._digitalStore = Store(shop._availableTotalCoins);
 		Showroom(new[] { "Fury", "Hammer", "Daster", "Monster" });
 	}
 
@@ -311,7 +312,6 @@ public static class Scenes
 		MainCamera();
 		GunShopNew shop = Obj("Shop").AddComponent<GunShopNew>();
 		GameObject root = shop.gameObject;
-		shop._digitalStore = Store();
 		string[] guns = { "AR", "Ruger", "Ramington", "Canarry" };
 		GameObject[] cost = new GameObject[4], buy = new GameObject[4], select = new GameObject[4], selected = new GameObject[4];
 		for (int i = 0; i < 4; i++)
@@ -330,6 +330,7 @@ public static class Scenes
 		shop._buyBullet = Button3D("buy_bullets", root, -6, 4);
 		shop._availableBullets = Text("bullets", root);
 		shop._availableTotalCoins = Text("coins", root);
+		shop._digitalStore = Store(shop._availableTotalCoins);
 		Showroom(guns);
 	}
 

@@ -22,7 +22,9 @@ public class InsufficientCoinInShop : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
-
+        // A video pays when it ends, so the shown totals follow the saved coins.
+        _totalCoins.text = "" + PlayerPrefs.GetInt("total_coin");
+        _totalCoinsInShop.text = "" + PlayerPrefs.GetInt("total_coin");
     }
   /// <summary>
   /// Closing the notice slides it back and lets shop taps through again.

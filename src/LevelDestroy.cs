@@ -550,6 +550,7 @@ public class LevelDestroy : MonoBehaviour {
 	public void WatchVideo(){
 		// This flag lets the rewarded video be claimed only once per level load. Start sets it
 		// back to true.
+		if (_oneClickWatchVideo == false) return;
 		_oneClickWatchVideo = false;
 		reward_tween.PlayReverse();
 		unity_video_ads = true;

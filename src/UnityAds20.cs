@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 
 /// <summary>
-/// Rewarded video through Unity Ads: a finished video pays reward_value coins and raises
-/// reward_popup, which LevelCameraMoving shows. One instance survives scene loads.
+/// Rewarded video through Unity Ads: a finished video pays reward_value coins; the level's video
+/// also raises reward_popup, which LevelCameraMoving shows. One instance survives scene loads.
 /// </summary>
 public class UnityAds20 : MonoBehaviour {
 
@@ -25,21 +25,27 @@ public class UnityAds20 : MonoBehaviour {
 		// LevelDestroy.WatchVideo asks for the video through this flag.
 		if (LevelDestroy.unity_video_ads) {
 			LevelDestroy.unity_video_ads = false;
-			ShowRewardedAd ();
+			ShowRewardedAd (true);
 		}
 	}
 
 	public void ShowRewardedAd () {
+		ShowRewardedAd (false);
+	}
+
+	void ShowRewardedAd (bool popup) {
 		if (Advertisement.IsReady ("rewardedVideo")) {
-			ShowOptions options = new ShowOptions { resultCallback = HandleShowResult };
+			ShowOptions options = new ShowOptions { resultCallback = result => HandleShowResult (result, popup) };
 			Advertisement.Show ("rewardedVideo", options);
 		}
 	}
 
-	void HandleShowResult (ShowResult result) {
+	void HandleShowResult (ShowResult result, bool popup) {
 		if (result == ShowResult.Finished) {
 			PlayerPrefs.SetInt ("total_coin", PlayerPrefs.GetInt ("total_coin") + reward_value);
-			reward_popup = true;
+			if (popup) {
+				reward_popup = true;
+			}
 		}
 	}
 }

@@ -414,6 +414,9 @@ public class LevelTests
 		Assert.Equal("you won 50 coins", Play.Text("reward_msg"));
 		Assert.True(Find("reward_msg").GetComponent<TweenPosition>().enabled);
 		Assert.False(UnityAds20.reward_popup);
+		Play.Ui.WatchVideo();
+		UnityPlayer.Frame();
+		Assert.Equal(50, Coins);
 	}
 
 	[Fact]

@@ -121,13 +121,20 @@ public class MenuTests
 	public void GettingPaysTheRewardedVideo()
 	{
 		Scenes.Launch();
-		UnityAds20.reward_popup = false;
 		Menu().Getting();
 		Assert.True(Host.Logged("Advertisement.Show rewardedVideo"));
 		Assert.Equal(50, PlayerPrefs.GetInt("total_coin"));
-		Assert.True(UnityAds20.reward_popup);
 		Scenes.Open("Menu");
 		Menu().Getting();
 		Assert.Equal(100, PlayerPrefs.GetInt("total_coin"));
+
+		Menu().Play();
+		UnityPlayer.Frames(2);
+		Host.Script<ModeSelection>("UI Root").Levels();
+		UnityPlayer.Frames(2);
+		Host.Script<GoToLevels>("1").SelectLevels();
+		UnityPlayer.Frames(2);
+		Assert.Equal("Level1", Host.Scene);
+		Assert.False(GameObject.Find("reward_msg").GetComponent<TweenPosition>().enabled);
 	}
 }

@@ -221,7 +221,10 @@ public class ShopTests
 		Assert.Equal(0f, BoardY("digital_store"));
 		InsufficientCoinInShop notice = Host.Script<InsufficientCoinInShop>("store_buttons");
 		notice.ShowVideoGetCoin();
+		UnityPlayer.Frame();
 		Assert.Equal(50, Coins);
+		Assert.Equal("50", Find("coins").GetComponent<TextMesh>().text);
+		Assert.Equal("50", notice._totalCoins.text);
 		notice.Cancel();
 		UnityPlayer.Run(1.1f);
 		Assert.Equal(-20f, BoardY("digital_store"));
