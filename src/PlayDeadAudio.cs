@@ -33,8 +33,9 @@ public class PlayDeadAudio : MonoBehaviour
 			}
 		}
 
-		// EndlessBoxBlast raises this flag for a box; it plays the box sound.
-		if (EndlessBoxBlast._boxBlastAudio1 == true) {
+		// Either box flag plays the box sound; both are cleared together.
+		if (BoxBlast._boxBlastAudio == true || EndlessBoxBlast._boxBlastAudio1 == true) {
+			BoxBlast._boxBlastAudio = false;
 			EndlessBoxBlast._boxBlastAudio1 = false;
 			if(!_boxBlastAudio.isPlaying && PlayerPrefs.GetString("sound")=="on"){
 				_boxBlastAudio.Play ();

@@ -443,6 +443,7 @@ public class LevelTests
 		Assert.NotNull(Find("drum_blast_particle2(Clone)"));
 		Assert.NotNull(Find("Box_Blast_particle 1(Clone)"));
 		Assert.True(Find("drum_blast").GetComponent<AudioSource>().isPlaying);
+		Assert.True(Find("box_blast").GetComponent<AudioSource>().isPlaying);
 		UnityPlayer.Collide2D(Play.Car, Play.Part("stickman1", "body"));
 		UnityPlayer.Frame();
 		Assert.True(Find("stickman_dead").GetComponent<AudioSource>().isPlaying);
