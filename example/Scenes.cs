@@ -536,7 +536,9 @@ public static class Scenes
 		Label("fail_Reason", ui).enabled = false;
 		Obj("fuel_fill", Obj("fuel_meter", ui)).AddComponent<UISprite>();
 		Obj("niddle", ui, "niddle_rotation");
-		Board("respawn", ui, "respawn");
+		GameObject failBoard = Board("respawn", ui, "respawn").gameObject;
+		Obj("Home", failBoard, null, -200, -300).AddComponent<GoToLevels>();
+		Obj("Back", failBoard, null, 200, -300).AddComponent<GoToLevels>();
 		Tween<TweenAlpha>(Obj("blacky", ui, "blacky")).from = 0;
 		CarHealthBar(ui);
 

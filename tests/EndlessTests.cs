@@ -90,12 +90,9 @@ public class EndlessTests
 		UnityPlayer.Run(1f);
 		Assert.Equal(speed, RunPlayer.speed_fwd);
 
-		Scenes.Open("Menu");
-		Host.Script<Menu>("UI Root").WhereIM();
-		Assert.True(Host.Logged("LEADERBOARD_ID_PLACEHOLDER: " + score));
-
-		Host.Script<Menu>("UI Root").Play();
+		Host.Script<GoToLevels>("Back").Back();
 		UnityPlayer.Frames(2);
+		Assert.Equal("Selection_page", Host.Scene);
 		Host.Script<ModeSelection>("UI Root").EndLess();
 		UnityPlayer.Frames(2);
 		Assert.Equal(0, Score);
@@ -103,6 +100,13 @@ public class EndlessTests
 		UnityPlayer.Frame();
 		Assert.Equal(score, PlayerPrefs.GetInt("END_TOP"));
 		Assert.Equal(1, UnityPlayer.Log.Count(line => line.StartsWith("Social.ReportScore")));
+
+		Host.Script<GoToLevels>("Home").Home();
+		UnityPlayer.Frame();
+		Assert.Equal("Menu", Host.Scene);
+		Host.Script<Menu>("UI Root").WhereIM();
+		Assert.True(Host.Logged("LEADERBOARD_ID_PLACEHOLDER: " + score));
+		Host.NoErrors();
 	}
 
 	[Fact]
