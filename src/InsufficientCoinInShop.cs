@@ -23,8 +23,9 @@ public class InsufficientCoinInShop : MonoBehaviour {
     // Update is called once per frame
     void Update() {
         // A video pays when it ends, so the shown totals follow the saved coins.
-        _totalCoins.text = "" + PlayerPrefs.GetInt("total_coin");
-        _totalCoinsInShop.text = "" + PlayerPrefs.GetInt("total_coin");
+        string coins = "" + PlayerPrefs.GetInt("total_coin");
+        _totalCoins.text = coins;
+        _totalCoinsInShop.text = coins;
     }
   /// <summary>
   /// Closing the notice slides it back and lets shop taps through again.
