@@ -193,8 +193,7 @@ public class DetactCollisionStickman : MonoBehaviour {
 					transform.root.GetComponent<StickmanGetHealth> ().firstScoreHitBycar = false;
 
 					if (transform.root.tag == "Normal_StickMan") {
-						// Speed bands have integer edges, so a float such as 450.5 falls to the
-						// else branch and scores 0. Example: speed 650 gives 60 points.
+						// Example: speed 650 gives 60 points.
 						if (hitting_Speed >= 250 && hitting_Speed <= 450) {
 
 
@@ -203,15 +202,15 @@ public class DetactCollisionStickman : MonoBehaviour {
 								hitPeScore = 10;
 								hittedSpeedScore = hittedSpeedScore + hitPeScore;			
 							}
-						} else if (hitting_Speed >= 451 && hitting_Speed <= 600) {
+						} else if (hitting_Speed > 450 && hitting_Speed <= 600) {
 							if (transform.root.gameObject.GetComponent<StickmanGetHealth> ().restBullet > 0) {
 								hitPeScore = 30;
 								hittedSpeedScore = hittedSpeedScore + hitPeScore;}
-						} else if (hitting_Speed >= 601 && hitting_Speed <= 700) {
+						} else if (hitting_Speed > 600 && hitting_Speed <= 700) {
 							if (transform.root.gameObject.GetComponent<StickmanGetHealth> ().restBullet > 0) 
 							{hitPeScore = 60;
 								hittedSpeedScore = hittedSpeedScore + hitPeScore;}
-						} else if (hitting_Speed >= 701 && hitting_Speed <= 800) {
+						} else if (hitting_Speed > 700 && hitting_Speed <= 800) {
 							if (transform.root.gameObject.GetComponent<StickmanGetHealth> ().restBullet > 0) 
 							{hitPeScore = 100;
 								hittedSpeedScore = hittedSpeedScore + hitPeScore;}

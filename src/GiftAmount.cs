@@ -24,11 +24,10 @@ public class GiftAmount : MonoBehaviour {
 			scoring.GetComponent<TweenPosition> ().from = this.transform.position;
 			scoring.GetComponent<TweenPosition> ().to = new Vector3 (transform.localPosition.x-35, transform.localPosition.y + 10, (transform.localPosition.z));
 			TextMesh pointing = scoring.GetComponent<TextMesh> ();
-			// The text says 100 coins, but 200 are added below.
 			pointing.text = "You win 100 coins";
-			PlayerPrefs.SetInt ("total_coin", PlayerPrefs.GetInt ("total_coin") + 200);
-			// This object is not destroyed, so every further hit adds 200 coins again.
+			PlayerPrefs.SetInt ("total_coin", PlayerPrefs.GetInt ("total_coin") + 100);
 			Destroy (scoring, 10.5f);
+			Destroy (this.gameObject);
 
 		}
 	}

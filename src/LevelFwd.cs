@@ -230,9 +230,8 @@ public class LevelFwd : MonoBehaviour
                     else if (moding_2R == 1 || moding_1R == 1)
                     {
                         speed_fwd = speed_fwd - (Time.deltaTime * 200);
-                        // With min 200 above max 0, Mathf.Clamp returns 0 here, so speed_fwd stays
-                        // 0 on reverse levels.
-                        speed_fwd = Mathf.Clamp(speed_fwd, 200, 0);
+                        // speed_fwd stays 0 on reverse levels.
+                        speed_fwd = Mathf.Clamp(speed_fwd, 0, 200);
                         transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
                     }
 

@@ -42,7 +42,7 @@ public class MovingCube : MonoBehaviour
 				// limited to [-2, 2].
 				mouseEndPosition.y = Mathf.Clamp (mouseEndPosition.y, -(5 - Camera.main.orthographicSize), 5 - Camera.main.orthographicSize);
 				// The x limit scales with y, e.g. y = 2 allows x in [-3.2, 3.2].
-				mouseEndPosition.x = Mathf.Clamp (mouseEndPosition.x, -1.6f * mouseEndPosition.y, 1.6f * mouseEndPosition.y);	
+				mouseEndPosition.x = Mathf.Clamp (mouseEndPosition.x, -1.6f * Mathf.Abs (mouseEndPosition.y), 1.6f * Mathf.Abs (mouseEndPosition.y));	
 		                transform.localPosition = new Vector3 (mouseEndPosition.x, mouseEndPosition.y, 0);
 		                
 		                }

@@ -70,6 +70,10 @@ public class LevelTests
 	{
 		Play.Level(1, 4);
 		Play.Countdown();
+		Scenes.Press(Find("forward"));
+		UnityPlayer.Run(1f);
+		Assert.Equal(0f, LevelFwd.speed_fwd);
+		Scenes.Release(Find("forward"));
 		Scenes.Press(Find("backward"));
 		UnityPlayer.Run(3f);
 		Assert.InRange(LevelBwd.speed_bwd, 295f, 310f);
@@ -165,7 +169,7 @@ public class LevelTests
 	[InlineData("Normal_StickMan", 2, 500f, 30, 1.9f)]
 	[InlineData("Normal_StickMan", 3, 650f, 60, 1.42f)]
 	[InlineData("Normal_StickMan", 4, 750f, 100, 0.99f)]
-	[InlineData("Normal_StickMan", 1, 450.5f, 0, 3f)]
+	[InlineData("Normal_StickMan", 1, 450.5f, 30, 3f)]
 	[InlineData("Normal_StickMan", 1, 200f, 0, 3f)]
 	[InlineData("Big_StickMan", 2, 750f, 80, 4f)]
 	[InlineData("Big_StickMan", 1, 650f, 0, 6f)]
@@ -452,13 +456,14 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void GiftPaysOnEachHitAndTheHealthPickupRefillsTheCar()
+	public void GiftPaysOnceAndTheHealthPickupRefillsTheCar()
 	{
 		Play.Level(1, 1);
 		UnityPlayer.Collide2D(Play.Car, Find("gift"));
 		Assert.Equal("You win 100 coins", Find("GetPoints(Clone)").GetComponent<TextMesh>().text);
-		UnityPlayer.Collide2D(Play.Car, Find("gift"));
-		Assert.Equal(400, Coins);
+		Assert.Equal(100, Coins);
+		UnityPlayer.Frame();
+		Assert.Null(Find("gift"));
 		UnityPlayer.Collide2D(Play.Car, Play.Part("stickman1", "body"));
 		Assert.Equal(0.97f, Play.CarHealth, 3);
 		UnityPlayer.Collide2D(Play.Car, Find("car_health_pickup"));

@@ -27,6 +27,10 @@ public class OtherTests
 		UnityPlayer.Frame();
 		Assert.Equal(1.6f, cube.transform.localPosition.x, 3);
 		Assert.Equal(1f, cube.transform.localPosition.y, 3);
+		UnityPlayer.Touches(Finger(600, 330, -5, -5));
+		UnityPlayer.Frame();
+		Vector3 lowerLeft = cube.transform.localPosition;
+		Assert.True(lowerLeft.y < 0 && lowerLeft.x < 0 && -lowerLeft.x <= -1.6f * lowerLeft.y);
 		UnityPlayer.Touches(Finger(640, 560, 0, 0), Finger(700, 560, -50, 0));
 		UnityPlayer.Frame();
 		Assert.True(Camera.main.orthographicSize > 4f);
