@@ -72,6 +72,7 @@ public class GunShopNew : MonoBehaviour {
             if (Physics.Raycast(rays, out hit, 100f)) {
                 if (hit.collider.gameObject == _buyAR)
                 {
+                    BuyARGun();
                 }
                 if (hit.collider.gameObject == _selectAR)
                 {

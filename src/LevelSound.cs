@@ -126,9 +126,8 @@ public class LevelSound : MonoBehaviour
 
     public void MoveLeft()
     {
-        // Based on the current position rather than _targetPos, so a press during a scroll uses a
-        // page offset that is not yet reached.
-        _targetPos = new Vector3(_movingObject.transform.localPosition.x + 5500f, _movingObject.transform.localPosition.y, _movingObject.transform.localPosition.z);
+        // Based on _targetPos, so a press during a scroll steps one page on from the page it heads to.
+        _targetPos = new Vector3(_targetPos.x + 5500f, _movingObject.transform.localPosition.y, _movingObject.transform.localPosition.z);
 
         if(PlayerPrefs.GetInt("mode") == 2)
         {
@@ -148,7 +147,7 @@ public class LevelSound : MonoBehaviour
 
     public void MoveRight()
     {
-        _targetPos = new Vector3(_movingObject.transform.localPosition.x - 5500f, _movingObject.transform.localPosition.y, _movingObject.transform.localPosition.z);
+        _targetPos = new Vector3(_targetPos.x - 5500f, _movingObject.transform.localPosition.y, _movingObject.transform.localPosition.z);
 
 
         if(PlayerPrefs.GetInt("mode") == 2)

@@ -32,7 +32,7 @@ public class ModeSelection : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		_movingHelpVec = _movingHelp.transform.position;
+		_movingHelpVec = _movingHelp.transform.localPosition;
 		_helpFinshed = true;
 		if (PlayerPrefs.GetString("sound")=="on"){
 			GetComponent<AudioSource>().Play();

@@ -68,6 +68,7 @@ public class RecordLevelPage : MonoBehaviour
 			// Level 1 loads only when complete_level is above 3, the same threshold that removes
 			// lock1.
 			if(PlayerPrefs.GetInt ("complete_level")>3){
+			PlayerPrefs.SetInt ("select_level", 30);
 			ao = SceneManager.LoadSceneAsync (31);
 			}
 			print ("");
@@ -93,7 +94,7 @@ public class RecordLevelPage : MonoBehaviour
 			break;
 
 		case 5:
-			PlayerPrefs.SetInt ("select_level", 35);
+			PlayerPrefs.SetInt ("select_level", 120);
 			ao = SceneManager.LoadSceneAsync (35);
 			print ("");
 			break;

@@ -68,6 +68,13 @@ public class LevelSelectTests
 		Assert.Equal(mode == 1 ? dot - 207 : -212f, pages._fillDot.transform.localPosition.x);
 		Assert.Equal(page + 5500 <= -5300f, pages.left.activeSelf);
 		Assert.True(pages.right.activeSelf);
+
+		pages.MoveRight();
+		UnityPlayer.Frame();
+		pages.MoveLeft();
+		UnityPlayer.Frames(20);
+		Assert.Equal(page + 5500, pages._movingObject.transform.localPosition.x, 0);
+		Assert.Equal(mode == 1 ? dot - 207 : -212f, pages._fillDot.transform.localPosition.x);
 	}
 
 	[Fact]
@@ -79,6 +86,10 @@ public class LevelSelectTests
 		UnityPlayer.Frame();
 		Assert.Null(GameObject.Find("lock2"));
 		Assert.NotNull(GameObject.Find("lock3"));
+		Host.Script<RecordLevelPage>("1").RecordBreakLevel();
+		Assert.Equal(30, PlayerPrefs.GetInt("select_level"));
+		Host.Script<RecordLevelPage>("5").RecordBreakLevel();
+		Assert.Equal(120, PlayerPrefs.GetInt("select_level"));
 		Host.Script<RecordLevelPage>("2").RecordBreakLevel();
 		UnityPlayer.Frame();
 		Assert.Contains("Loading...", UnityPlayer.GuiButtons);

@@ -165,8 +165,7 @@ public class ShopTests
 	public void GunShopTapsBuySelectAndBuyBullets()
 	{
 		Host.Open("GunShop", ("total_coin", 1220), ("Gun_unlock_1", 0), ("SELECTED_GUN", 0));
-		GunShopNew shop = Host.Script<GunShopNew>("Shop");
-		shop.BuyARGun();
+		Scenes.Tap(Find("buy_AR"));
 		Assert.Equal(10, Bullets);
 		Assert.Equal(1, PlayerPrefs.GetInt("SELECTED_GUN"));
 		Assert.NotNull(Find("selected_AR"));
