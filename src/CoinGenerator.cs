@@ -35,7 +35,7 @@ public class CoinGenerator : MonoBehaviour
 			// Coins appear 15 units plus the remaining count ahead of the player at height 4.
 			// Example: a group of 3 lands at +18, +17 and +16.
 			coin_duplicate = 
-				(GameObject)Instantiate (coin_quantityprefab,
+				Instantiate (coin_quantityprefab,
 					new Vector3(player_pos.x+15.0f+(coin_quantity),4.0f,0.0f),
 					Quaternion.identity);
 			coin_quantity = coin_quantity - 1;		

@@ -423,7 +423,7 @@ public class DetactCollisionStickman : MonoBehaviour {
 				pointing.text = "" + _bulletPeScore;
 				Destroy (scoring, .5f);
 			}
-			blood1=	Instantiate (blood, transform.position, Quaternion.identity)as GameObject;
+			blood1=	Instantiate (blood, transform.position, Quaternion.identity);
 
 		}
 	}

@@ -37,7 +37,7 @@ public class GunGenerator:MonoBehaviour
 
 
 
-				using_gun = Instantiate (Gun_Type [Gun_Number], gameObject.transform.position, Quaternion.identity) as GameObject;
+				using_gun = Instantiate (Gun_Type [Gun_Number], gameObject.transform.position, Quaternion.identity);
 
 					
 				// Parenting makes the spawned gun follow this generator's transform.

@@ -57,12 +57,12 @@ public class LevelCoinGenerator : MonoBehaviour {
 					case 14:			
 						// Levels listed here spawn coins behind the player (x minus 11); with
 						// coin_quantity 1 and the player at 20, coins land at 10 then 9.
-						coin_duplicate = Instantiate(coin_quantityprefab,new Vector3(player_pos.x - 11f + coin_quantity,3f,0f),Quaternion.identity) as GameObject;
+						coin_duplicate = Instantiate(coin_quantityprefab,new Vector3(player_pos.x - 11f + coin_quantity,3f,0f),Quaternion.identity);
 						
 						coin_quantity = coin_quantity-1;
 						break;
 					default:
-						coin_duplicate = Instantiate(coin_quantityprefab,new Vector3(player_pos.x +11f + coin_quantity,3f,0f),Quaternion.identity) as GameObject;
+						coin_duplicate = Instantiate(coin_quantityprefab,new Vector3(player_pos.x +11f + coin_quantity,3f,0f),Quaternion.identity);
 						
 						coin_quantity = coin_quantity-1;
 						break;
@@ -90,12 +90,12 @@ public class LevelCoinGenerator : MonoBehaviour {
 					case 10:		
 						// Mode 2 uses a 10-unit offset and z of -0.5 instead of mode 1's 11 units
 						// and z of 0.
-						coin_duplicate = Instantiate(coin_quantityprefab,new Vector3(player_pos.x - 10f + coin_quantity,3f,-0.5f),Quaternion.identity) as GameObject;
+						coin_duplicate = Instantiate(coin_quantityprefab,new Vector3(player_pos.x - 10f + coin_quantity,3f,-0.5f),Quaternion.identity);
 						
 						coin_quantity = coin_quantity-1;
 						break;
 					default:
-						coin_duplicate = Instantiate(coin_quantityprefab,new Vector3(player_pos.x +10f + coin_quantity,3f,-0.5f),Quaternion.identity) as GameObject;
+						coin_duplicate = Instantiate(coin_quantityprefab,new Vector3(player_pos.x +10f + coin_quantity,3f,-0.5f),Quaternion.identity);
 						
 						coin_quantity = coin_quantity-1;
 						break;

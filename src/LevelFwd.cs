@@ -169,7 +169,7 @@ public class LevelFwd : MonoBehaviour
                         // Normal levels spawn ahead of the car and reverse levels behind it, 5 to
                         // 7 units away (the int Range upper bound is exclusive) and 10 units
                         // above.
-                        GameObject fuel = Instantiate(FUEL_TANK, new Vector3(playercar.transform.localPosition.x + Random.Range(5, 8), playercar.transform.position.y + 10f, playercar.transform.localPosition.z), Quaternion.identity) as GameObject;
+                        GameObject fuel = Instantiate(FUEL_TANK, new Vector3(playercar.transform.localPosition.x + Random.Range(5, 8), playercar.transform.position.y + 10f, playercar.transform.localPosition.z), Quaternion.identity);
                         fuel_tank_list.Add(fuel);
                     }
                 }
@@ -178,7 +178,7 @@ public class LevelFwd : MonoBehaviour
                     int ff = Random.Range(0, 2);
                     if (ff > 0)
                     {
-                        GameObject fuel = Instantiate(FUEL_TANK, new Vector3(playercar.transform.localPosition.x - Random.Range(5, 8), playercar.transform.localPosition.y + 10f, playercar.transform.localPosition.z), Quaternion.identity) as GameObject;
+                        GameObject fuel = Instantiate(FUEL_TANK, new Vector3(playercar.transform.localPosition.x - Random.Range(5, 8), playercar.transform.localPosition.y + 10f, playercar.transform.localPosition.z), Quaternion.identity);
                         fuel_tank_list.Add(fuel);
                     }
                 }

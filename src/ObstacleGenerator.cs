@@ -107,7 +107,7 @@ public class ObstacleGenerator : MonoBehaviour
 			// Random.Range(int, int) excludes the upper bound, giving 0..23 here and 0..24 for
 			// path 2. obstacle0_obj must hold at least that many prefabs.
 			obs_n = Random.Range (0, 24);
-			temp = Instantiate (obstacle0_obj [obs_n], obstacle_Path1pos [a].transform.position, Quaternion.identity)as GameObject;
+			temp = Instantiate (obstacle0_obj [obs_n], obstacle_Path1pos [a].transform.position, Quaternion.identity);
 			_path1Object.Add(temp);
 			
 		}
@@ -118,7 +118,7 @@ public class ObstacleGenerator : MonoBehaviour
 		
 		for (a=0; a<obstacle_Path2pos.Count; a++) {
 			obs_n = Random.Range (0, 25);
-			temp = Instantiate (obstacle0_obj [obs_n], obstacle_Path2pos [a].transform.position, Quaternion.identity)as GameObject;
+			temp = Instantiate (obstacle0_obj [obs_n], obstacle_Path2pos [a].transform.position, Quaternion.identity);
 			_path2Object.Add(temp);
 
 		

@@ -47,7 +47,7 @@ public class PathChanging : MonoBehaviour
 		// car.
 		if(hu==null)
 		if (coll.transform.tag == "playercar") {
-			hu = Instantiate(huddles,new Vector3 (player_car.transform.localPosition.x - (4f), 1.63f, 5f), Quaternion.identity) as GameObject;
+			hu = Instantiate(huddles,new Vector3 (player_car.transform.localPosition.x - (4f), 1.63f, 5f), Quaternion.identity);
 		}
 
 		if (coll.transform.tag == "playercar" && transform.name == "path1_mark") {

@@ -39,7 +39,7 @@ public class RunPlayer : MonoBehaviour {
 			playercar.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (speed_fwd * Time.deltaTime, 0f), ForceMode2D.Impulse);
 
 			if (fuel_meter.fillAmount < 0.2f && fuel_tank_list.Count == 0 && Random.Range (0, 2) > 0) {
-				GameObject fuel = Instantiate (FUEL_TANK, new Vector3 (playercar.transform.localPosition.x + Random.Range (5, 8), playercar.transform.position.y + 10f, playercar.transform.localPosition.z), Quaternion.identity) as GameObject;
+				GameObject fuel = Instantiate (FUEL_TANK, new Vector3 (playercar.transform.localPosition.x + Random.Range (5, 8), playercar.transform.position.y + 10f, playercar.transform.localPosition.z), Quaternion.identity);
 				fuel_tank_list.Add (fuel);
 			}
 			if (fuel_meter.fillAmount == 0f) {

@@ -170,7 +170,7 @@ public class StickMan : MonoBehaviour
 		if (coll.transform.tag == "playercar" || coll.transform.tag == "tyre_stick_L" || coll.transform.tag == "Bullet_tag") {
 			GameObject stick_parent = this.transform.parent.gameObject;	
 			GetComponent <SpriteRenderer> ().color = Color.red;
-			blood1 = (GameObject)Instantiate (blood, transform.position, Quaternion.identity);
+			blood1 = Instantiate (blood, transform.position, Quaternion.identity);
 			if (coll.transform.tag == "Bullet_tag") {
 				transform.root.GetComponent<StickmanGetHealth> ().hitBullets = transform.root.GetComponent<StickmanGetHealth> ().hitBullets + 1;
 				// The figure is removed one second after its bullet hits reach max_bullet; car

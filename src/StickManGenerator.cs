@@ -33,7 +33,7 @@ public class StickManGenerator : MonoBehaviour
 		
 			// Spawned 20 units ahead of the car and 6 to 10 units above it, since
 			// Random.Range(1,6) returns 1 to 5.
-			temp_man =	(GameObject)Instantiate(path1_stickman[i],new Vector3(playercar.transform.localPosition.x + 20,playercar.transform.localPosition.y +5 + Random.Range(1,6),playercar.transform.localPosition.z),Quaternion.identity);
+			temp_man =	Instantiate(path1_stickman[i],new Vector3(playercar.transform.localPosition.x + 20,playercar.transform.localPosition.y +5 + Random.Range(1,6),playercar.transform.localPosition.z),Quaternion.identity);
 			_path1GeneratedMan.Add (temp_man);
 
 		}
