@@ -27,7 +27,7 @@ public class LevelDestroy : MonoBehaviour {
 	string body = "https://play.google.com/store/apps/details?id=com.example.dismountgame";
 	int mm;
 	int cc;
-	int dd;
+	int complete_board_shown;
 	string meter_score;
 	UILabel score;
 	int player_pos;
@@ -51,7 +51,7 @@ public class LevelDestroy : MonoBehaviour {
 	public GameObject pic;
 	UISprite go_pic;
 	public UILabel numbering;
-	int kk;
+	int failed_board_shown;
 	GameObject lvl_complete_board;
 	GameObject lvl_failed_board;
 	GameObject reward_pop;
@@ -232,12 +232,12 @@ public class LevelDestroy : MonoBehaviour {
 		Playingcar = GameObject.FindWithTag ("playercar");
 		reward_tween = GameObject.Find ("reward_msg").GetComponent<TweenPosition> ();
 
-		dd = 0;
+		complete_board_shown = 0;
         go_pic = pic.GetComponent<UISprite>();
         numbering = count_down.GetComponent<UILabel>();
 
 		coining_invisible = false;
-		kk = 0;
+		failed_board_shown = 0;
 		go_pic = pic.GetComponent<UISprite>();
 		lvl_complete_board = GameObject.FindWithTag ("lvl_complete_board");
 		lvl_failed_board = GameObject.FindWithTag ("lvl_failed_board");
@@ -383,10 +383,10 @@ public class LevelDestroy : MonoBehaviour {
 			total_coin = GameObject.FindWithTag ("lvl_complete_total_coin").GetComponent<UILabel> ();
 			total_coin.text = ""+PlayerPrefs.GetInt ("total_coin");
 
-			// dd makes this win block run only once per scene load. Without it, coins, bullets and
-			// the level unlock would be granted every frame while the complete tween flag stays
-			// set.
-			if (Camera.main.GetComponent<LevelCameraMoving> ().level_complete_tween && dd == 0) {
+			// complete_board_shown makes this win block run only once per scene load. Without it,
+			// coins, bullets and the level unlock would be granted every frame while the complete
+			// tween flag stays set.
+			if (Camera.main.GetComponent<LevelCameraMoving> ().level_complete_tween && complete_board_shown == 0) {
                 cracker1.Play();
                 cracker2.Play();
 				GameObject.FindWithTag ("blacky").GetComponent<TweenAlpha>().PlayForward ();
@@ -443,15 +443,16 @@ public class LevelDestroy : MonoBehaviour {
 				// Setting the body to Kinematic freezes the player car's physics once the level is
 				// won.
 				GameObject.FindWithTag ("playercar").GetComponent<Rigidbody2D> ().bodyType = RigidbodyType2D.Kinematic;
-				dd = 1;
+				complete_board_shown = 1;
 			}
 			// The total_coins label is refreshed every frame, so it also shows any bonus granted
 			// above on the same frame.
 			total_coin = GameObject.FindWithTag ("total_coins").GetComponent<UILabel> ();
 			total_coin.text = ""+PlayerPrefs.GetInt ("total_coin");
 
-			// kk makes the fail panel open only once, just as dd does for the win panel.
-			if (GameObject.FindWithTag ("bombing").GetComponent<LevelEggCollider> ().level_failed_tween && kk == 0) {
+			// failed_board_shown makes the fail panel open only once, just as complete_board_shown
+			// does for the win panel.
+			if (GameObject.FindWithTag ("bombing").GetComponent<LevelEggCollider> ().level_failed_tween && failed_board_shown == 0) {
 				GameObject.FindWithTag ("blacky").GetComponent<TweenAlpha>().PlayForward ();
 				sec_val_failed.text = ""+KinameticRelease.all_hitting_count;
 				int current_level = SceneManager.GetActiveScene ().buildIndex;
@@ -464,7 +465,7 @@ public class LevelDestroy : MonoBehaviour {
 				your_score_val_fail.text = ""+DetactCollisionStickman.hittedSpeedScore;
 				lvl_failed_board.GetComponent<TweenPosition> ().PlayForward ();
 				coining_invisible = true;
-				kk = 1;
+				failed_board_shown = 1;
 				// A second_fail value of 1 is reset to -1 here. Replay then raises it again after
 				// each failure.
 				if (PlayerPrefs.GetInt ("second_fail") == 1) {
@@ -480,8 +481,7 @@ public class LevelDestroy : MonoBehaviour {
 		reward_tween.PlayReverse();
 		// Counts replays that start from the fail panel, which feeds the second_fail logic above.
 		if (GameObject.FindWithTag ("bombing").GetComponent<LevelEggCollider> ().level_failed_tween) {
-			int x = PlayerPrefs.GetInt ("second_fail");
-			PlayerPrefs.SetInt ("second_fail", ++x);
+			PlayerPrefs.SetInt ("second_fail", PlayerPrefs.GetInt ("second_fail") + 1);
 		}
 			// LoadScene does not take effect until the end of the frame, so the calls below still
 			// run.
@@ -518,12 +518,12 @@ public class LevelDestroy : MonoBehaviour {
 		UnityAds20.reward_popup = false;
 		reward_tween.PlayReverse();
 		if (PlayerPrefs.GetInt ("mode") == 1) {
-			int x = SceneManager.GetActiveScene ().buildIndex + 1;
+			int next_level = SceneManager.GetActiveScene ().buildIndex + 1;
 			// In mode 1 the scene index is the level number. Past level 28 the game returns to
 			// level select.
-			if (x < 29) {
-				PlayerPrefs.SetInt ("select_level", x);
-				SceneManager.LoadScene (x); 
+			if (next_level < 29) {
+				PlayerPrefs.SetInt ("select_level", next_level);
+				SceneManager.LoadScene (next_level); 
 			} else {
 				SceneManager.LoadScene ("Level_page");
 			}
@@ -531,10 +531,10 @@ public class LevelDestroy : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("mode") == 2) {
 			// In mode 2 the level number is tracked separately from the scene index, with 12
 			// levels in total.
-			int y = PlayerPrefs.GetInt ("select_level") + 1;
-			print (y);
-			if (y < 13) {
-				PlayerPrefs.SetInt ("select_level", y);
+			int next_level = PlayerPrefs.GetInt ("select_level") + 1;
+			print (next_level);
+			if (next_level < 13) {
+				PlayerPrefs.SetInt ("select_level", next_level);
 				SceneManager.LoadScene (SceneManager.GetActiveScene ().buildIndex + 1); 
 			} else {
 				SceneManager.LoadScene ("ExpertMode");
@@ -595,7 +595,7 @@ public class LevelDestroy : MonoBehaviour {
 		{
 			PlayerPrefs.SetInt("Total_BOOSTER",PlayerPrefs.GetInt("Total_BOOSTER")-1);
 			booster_value.text = ""+PlayerPrefs.GetInt("Total_BOOSTER");
-			// Refills the boost meter to full. Something else drains it over boost_duration.
+			// Refills the boost meter to full; LevelFwd drains it by a fifth of full per second.
 			boost_meter.fillAmount=1;
 		}
 

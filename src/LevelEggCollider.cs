@@ -14,11 +14,11 @@ public class LevelEggCollider : MonoBehaviour
     /// Latch for the one-shot failure effects: 1 means they have not run yet, 2 means they have; it
     /// is never reset in this class, so they run at most once per scene load.
     /// </summary>
-    int cc = 1;
+    int fail_effects_latch = 1;
 
     string split_hits;
     string temp;
-    int re;
+    int respawn_shown;
 
     /// <summary>
     /// Static so other scripts can read it; Start clears it because statics keep their value across
@@ -131,10 +131,10 @@ public class LevelEggCollider : MonoBehaviour
                         case 22:
                             if (LevelCameraMoving.is_level_complete == false && duration <= 0)
                             {
-                                print("cccc=" + cc);
+                                print("cccc=" + fail_effects_latch);
                                 // Effects fire once, but level_failed_tween is set on every frame
                                 // that the time-up test holds.
-                                if (cc == 1)
+                                if (fail_effects_latch == 1)
                                 {
                                     _failReason.fontSize = 140;
                                     _failReason.text = "Time Up";
@@ -158,7 +158,7 @@ public class LevelEggCollider : MonoBehaviour
                                         audios.Play();
                                     }
 
-                                    cc = 2;
+                                    fail_effects_latch = 2;
                                 }
                                 level_failed_tween = true;
                             }
@@ -177,8 +177,8 @@ public class LevelEggCollider : MonoBehaviour
                         case 5:
                             if (LevelCameraMoving.is_level_complete == false && duration <= 0)
                             {
-                                print("cccc=" + cc);
-                                if (cc == 1)
+                                print("cccc=" + fail_effects_latch);
+                                if (fail_effects_latch == 1)
                                 {
                                     _failReason.fontSize = 140;
                                     _failReason.text = "Time Up";
@@ -198,7 +198,7 @@ public class LevelEggCollider : MonoBehaviour
                                         audios.Play();
                                     }
 
-                                    cc = 2;
+                                    fail_effects_latch = 2;
                                 }
                                 level_failed_tween = true;
                             }
@@ -239,13 +239,13 @@ public class LevelEggCollider : MonoBehaviour
                         j.enabled = false;
                     }
 
-                    if (cc == 1)
+                    if (fail_effects_latch == 1)
                     {
                         // Moves the egg far below the scene to hide it instead of disabling it.
                         vecc.y = -1000f;
                         transform.localPosition = vecc;
 
-                        cc = 2;
+                        fail_effects_latch = 2;
                         playercar.GetComponent<WheelJoint2D>().enabled = false;
                     }
                     level_failed_tween = true;
@@ -315,11 +315,11 @@ public class LevelEggCollider : MonoBehaviour
 
         GameObject.FindWithTag("end_coin").GetComponent<UILabel>().text = "" + PlayerPrefs.GetInt("total_coin");
 
-        // re starts at 0 and is never reset, so the respawn panel slides in only on the first
-        // failure in this object's life.
-        if (re == 0)
+        // respawn_shown starts at 0 and is never reset, so the respawn panel slides in only on the
+        // first failure in this object's life.
+        if (respawn_shown == 0)
         {
-            re = 1;
+            respawn_shown = 1;
             GameObject.FindWithTag("respawn").GetComponent<TweenPosition>().PlayForward();
         }
         GameObject.FindWithTag("blacky").GetComponent<TweenAlpha>().PlayForward();

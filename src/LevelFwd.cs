@@ -161,11 +161,11 @@ public class LevelFwd : MonoBehaviour
 
                 if (moding_1N == 1 || moding_2N == 1)
                 {
-                    int ff = Random.Range(0, 2);
+                    int spawn_roll = Random.Range(0, 2);
 
-                    if (ff > 0)
+                    if (spawn_roll > 0)
                     {
-                        print("fuel_amount===" + ff);
+                        print("fuel_amount===" + spawn_roll);
                         // Normal levels spawn ahead of the car and reverse levels behind it, 5 to
                         // 7 units away (the int Range upper bound is exclusive) and 10 units
                         // above.
@@ -175,8 +175,8 @@ public class LevelFwd : MonoBehaviour
                 }
                 else if (moding_2R == 1 || moding_1R == 1)
                 {
-                    int ff = Random.Range(0, 2);
-                    if (ff > 0)
+                    int spawn_roll = Random.Range(0, 2);
+                    if (spawn_roll > 0)
                     {
                         GameObject fuel = Instantiate(FUEL_TANK, new Vector3(playercar.transform.localPosition.x - Random.Range(5, 8), playercar.transform.localPosition.y + 10f, playercar.transform.localPosition.z), Quaternion.identity);
                         fuel_tank_list.Add(fuel);

@@ -9,7 +9,7 @@ public class PathChanging : MonoBehaviour
 	public string path_marking;
 	public string player_name;
 	public GameObject huddles;
-	GameObject hu;
+	GameObject spawned_huddles;
 	public GameObject path1; 
 	public GameObject path2;
 	float path_size;
@@ -45,9 +45,9 @@ public class PathChanging : MonoBehaviour
 	{
 		// At most one end_huddles copy is spawned per marker instance, placed 4 units behind the
 		// car.
-		if(hu==null)
+		if(spawned_huddles==null)
 		if (coll.transform.tag == "playercar") {
-			hu = Instantiate(huddles,new Vector3 (player_car.transform.localPosition.x - (4f), 1.63f, 5f), Quaternion.identity);
+			spawned_huddles = Instantiate(huddles,new Vector3 (player_car.transform.localPosition.x - (4f), 1.63f, 5f), Quaternion.identity);
 		}
 
 		if (coll.transform.tag == "playercar" && transform.name == "path1_mark") {
