@@ -11,8 +11,7 @@ public class EndlessBoxBlast : MonoBehaviour {
 	public static bool _drumBlastAudio1;
 	// Use this for initialization
 	void Start () {
-		// Static flags reset each Start; other scripts presumably read them to play the blast
-		// sound.
+		// Static flags reset each Start; PlayDeadAudio reads them to play the blast sound.
 		_boxBlastAudio1 = false;
 		_drumBlastAudio1=false;
 		_ParticleName = Box_Blast_Particle.name;

@@ -85,7 +85,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void FuelBurnsIsTopedUpByCansAndStoredFuelAndEndsTheLevelWhenEmpty()
+	public void FuelBurnsIsToppedUpByCansAndStoredFuelAndEndsTheLevelWhenEmpty()
 	{
 		Play.Level(1, 1, ("TOTAL_FUEL", 1));
 		UISprite fuel = Play.Gauge("fuel_fill");
