@@ -73,6 +73,6 @@ public static class Program
 		GameObject.Find("UI Root").GetComponent<LevelDestroy>().NextLevel();
 		UnityPlayer.Frames(2);
 		Show("Next level: " + SceneManager.GetActiveScene().name + ", select_level " + PlayerPrefs.GetInt("select_level") + ", target " + Text("Target_Score_value"));
-		return UnityPlayer.Errors.Count == 0 && level != null ? 0 : 1;
+		return UnityPlayer.Errors.Count == 0 && SceneManager.GetActiveScene().name == "Level2" ? 0 : 1;
 	}
 }
